@@ -1,0 +1,77 @@
+using System;
+using System.Reflection;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace Max_Memory
+{
+	public class WindowHelper
+	{	
+		private const int ERROR_ALREADY_EXISTS =	183;
+
+		// Gets the current HWND
+		[DllImport("coredll")]
+		public static extern IntPtr GetCapture();
+
+		// Sets the current HWND to foreground
+		[DllImport("coredll.dll")]
+		public static extern bool SetForegroundWindow(IntPtr hWnd);
+
+		[DllImport("coredll.dll")]
+		private static extern int GetLastError();
+
+		[DllImport("coredll.dll", EntryPoint = "CreateMutexW")]
+		private static extern int CreateMutex(IntPtr lpMutexAttributes, bool InitialOwner, string MutexName);
+
+		public WindowHelper() {}
+
+		public static bool SetForegroundForm(Form frm)
+		{
+			// Briefly capturing the mouse makes the form's window the capture window, so
+			// GetCapture returns its handle.
+			frm.Capture = true;
+			IntPtr HWND = GetCapture();
+			frm.Capture = false;
+			return SetForegroundWindow(HWND); 
+		}
+
+		public static string GetAppPath()
+		{
+			string path = "";
+
+			// The trailing backslash lets callers append a file name directly.
+			path	= System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			path   += "\\";
+
+			return path;
+		}
+
+		public static bool IsInstanceRunning()
+		{
+			// An application can determine whether another instance of itself is running by creating a named mutex with a specific name. 
+			// If a call to this function fails with ERROR_ALREADY_EXISTS and its bInitialOwner variable is FALSE, 
+			// there is another instance of the calling module that created the mutex name.
+
+			string appName = Assembly.GetExecutingAssembly().GetName().Name;
+
+			// A nonzero handle together with ERROR_ALREADY_EXISTS means another instance created
+			// the mutex first. A zero handle counts as not running.
+			if (CreateMutex(IntPtr.Zero, true, appName) != 0)
+			{
+				if (GetLastError() == WindowHelper.ERROR_ALREADY_EXISTS)
+				{
+					return true;
+				}
+				else
+				{
+					return false;
+				}
+			}
+			else
+			{
+				return false;
+			}
+		}
+	}
+}
