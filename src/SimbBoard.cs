@@ -46,13 +46,13 @@ namespace Max_Memory
 			// length must equal GetNumberCards, or IsOver never becomes true.
 			switch(m_difDifficulty.GetLevel())
 			{
-				case Difficulty.EASY:
+				case Difficulty.DIFFICULT_EASY:
 					m_aintMap = new int[]{0,0,1,1,2,2,3,3,4,4,5,5,6,6,7,7};
 					break;
-				case Difficulty.MEDIUM:
+				case Difficulty.DIFFICULT_MEDIUM:
 					m_aintMap = new int[]{0,0,1,1,2,2,3,3,4,4,5,5,6,6,7,7,8,8,9,9,10,10,11,11};
 					break;
-				case Difficulty.HARD:
+				case Difficulty.DIFFICULT_HARD:
 					m_aintMap = new int[]{0,0,1,1,2,2,3,3,4,4,5,5,6,6,7,7,8,8,9,9,10,10,11,11,
 					12,12,13,13,14,14,15,15,16,16,17,17};
 					break;
@@ -198,12 +198,12 @@ namespace Max_Memory
 				for(int c = 0; c < m_difDifficulty.CountColumns(); c++)
 				{
 					int index = r*m_difDifficulty.CountColumns() + c;
-					if(!(numCards == 24 && index == 25))
+					if(!(numCards == 24 && index == 24))
 					{
 						temp[0] = ran.Next(1, numCards - 1);
 						temp[1] = m_aintMap[temp[0]]; 
-						temp[2] = m_aintMap[c];
-						m_aintMap[c] = temp[1];
+						temp[2] = m_aintMap[index];
+						m_aintMap[index] = temp[1];
 						m_aintMap[temp[0]] = temp[2];
 					}
 				}
