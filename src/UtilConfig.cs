@@ -112,7 +112,7 @@ namespace Max_Memory
 		{
 			ObjectConfig obj = new ObjectConfig();
 			XmlTextReader tr = null;
-			tr = new XmlTextReader(WindowHelper.GetAppPath() + XML_FILE);
+			tr = new XmlTextReader(file);
 			tr.XmlResolver = null;
 			tr.WhitespaceHandling = WhitespaceHandling.None;
 			tr.MoveToContent();

@@ -40,9 +40,10 @@ namespace Max_Memory
 		{
 			string path = "";
 
-			// The trailing backslash lets callers append a file name directly.
-			path	= System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-			path   += "\\";
+			// CodeBase is a URI (file:///...), so its local path gives the folder. The trailing
+			// separator lets callers append a file name directly.
+			path	= System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
+			path   += Path.DirectorySeparatorChar;
 
 			return path;
 		}
