@@ -57,7 +57,7 @@ namespace Max_Memory
 		///
 		private void SetBoard(VisualBoard board)
 		{
-			if(m_vsbBoard != null && m_vsbBoard != board)
+			if(m_vsbBoard != null)
 			{
 				this.Controls.Remove(m_vsbBoard);
 				m_vsbBoard.Dispose();

@@ -9,6 +9,16 @@ namespace Max_Memory.Tests
 	/// </summary>
 	public class SettingsTests
 	{
+		private static void AssertLoads(string file, int language, bool sound, int theme, int level, bool firstTime)
+		{
+			ObjectConfig loaded = UtilConfig.Load(file);
+			File.Delete(file);
+			Assert.Equal(language, loaded.Language);
+			Assert.Equal(sound, loaded.Sound);
+			Assert.Equal(theme, loaded.Theme);
+			Assert.Equal(level, loaded.Difficulty.GetLevel());
+			Assert.Equal(firstTime, loaded.FirstTime);
+		}
 		[Fact]
 		public void SaveThenLoadGivesBackAllSettingsFromThatFile()
 		{
@@ -21,13 +31,7 @@ namespace Max_Memory.Tests
 			config.FirstTime = false;
 			UtilConfig.Save(config, file);
 
-			ObjectConfig loaded = UtilConfig.Load(file);
-			File.Delete(file);
-			Assert.Equal(UtilI18N.LANGUAGE_GERMAN, loaded.Language);
-			Assert.False(loaded.Sound);
-			Assert.Equal(2, loaded.Theme);
-			Assert.Equal(Difficulty.DIFFICULT_HARD, loaded.Difficulty.GetLevel());
-			Assert.False(loaded.FirstTime);
+			AssertLoads(file, UtilI18N.LANGUAGE_GERMAN, false, 2, Difficulty.DIFFICULT_HARD, false);
 		}
 
 		[Fact]
@@ -36,13 +40,7 @@ namespace Max_Memory.Tests
 			string file = Path.GetTempFileName();
 			File.WriteAllText(file, "<Config><Language>4</Language><Colour>blue</Colour><Sound>TRUE</Sound>"
 				+ "<ThemeCode>1</ThemeCode><Extra><Inner>x</Inner></Extra><Difficulty>1</Difficulty><FirstTime>true</FirstTime></Config>");
-			ObjectConfig loaded = UtilConfig.Load(file);
-			File.Delete(file);
-			Assert.Equal(4, loaded.Language);
-			Assert.True(loaded.Sound);
-			Assert.Equal(1, loaded.Theme);
-			Assert.Equal(Difficulty.DIFFICULT_MEDIUM, loaded.Difficulty.GetLevel());
-			Assert.True(loaded.FirstTime);
+			AssertLoads(file, UtilI18N.LANGUAGE_ITALIAN, true, 1, Difficulty.DIFFICULT_MEDIUM, true);
 		}
 
 		[Fact]
