@@ -64,7 +64,7 @@ namespace Max_Memory
 			}
 			m_vsbBoard = board;
 			// The board is sized from the screen; filling the client area keeps all of it in view
-			// below the menu, and the grid stays centred on it.
+			// below the menu. The cards keep the places the board gave them.
 			m_vsbBoard.Dock = DockStyle.Fill;
 			this.Controls.Add(m_vsbBoard);
 			this.menuItemSound.Checked = m_vsbBoard.Sound;
