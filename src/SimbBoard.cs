@@ -181,7 +181,8 @@ namespace Max_Memory
 			{
 				timeElapsed = DateTime.Now.Subtract(m_dtimeStart);
 			}
-			return timeElapsed;
+			// Whole seconds, as the Pocket PC's clock gave: the status bar and score files read hh:mm:ss.
+			return new TimeSpan(timeElapsed.Ticks - timeElapsed.Ticks % TimeSpan.TicksPerSecond);
 			
 		}
 		/// <summary>

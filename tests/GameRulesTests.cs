@@ -61,6 +61,8 @@ namespace Max_Memory.Tests
 			Assert.True(board.IsOver());
 			Assert.Equal(SimbBoard.GAME_OVER, board.FlipCard(0));
 			Assert.Equal(cards / 2, board.GetFlipsCount());
+			// The time is kept in whole seconds, as the status bar and the score files show it.
+			Assert.Equal(0, board.ElapsedTime().Ticks % System.TimeSpan.TicksPerSecond);
 		}
 
 		[Theory]
