@@ -42,6 +42,8 @@ namespace Max_Memory
 			Graphics g = Graphics.FromImage(bmpScreen);
 			g.Clear(this.BackColor);
 			g.DrawRectangle(p, 0, 0, this.Width-1, this.Height-1);
+			g.Dispose();
+			p.Dispose();
 
 			// gets the screen size
 			Rectangle bounds = Screen.PrimaryScreen.Bounds;
@@ -79,6 +81,10 @@ namespace Max_Memory
 		///
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+			{
+				bmpScreen.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 

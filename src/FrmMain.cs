@@ -304,12 +304,16 @@ namespace Max_Memory
 
 		private void menuItemScores_Click(object sender, System.EventArgs e)
 		{
-			new FrmScores(UtilConfig.GetInstance().GetConfig().Difficulty).ShowDialog();
+			FrmScores frmScores = new FrmScores(UtilConfig.GetInstance().GetConfig().Difficulty);
+			frmScores.ShowDialog();
+			frmScores.Dispose();
 		}
 
 		private void menuItemAbout_Click(object sender, System.EventArgs e)
 		{
-			new FrmAbout(Constants.APP_VERSION).ShowDialog();
+			FrmAbout frmAbout = new FrmAbout(Constants.APP_VERSION);
+			frmAbout.ShowDialog();
+			frmAbout.Dispose();
 		}
 
 		private void menuItemExit_Click(object sender, System.EventArgs e)

@@ -106,6 +106,10 @@ namespace Max_Memory
 		
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+			{
+				sipMain.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 

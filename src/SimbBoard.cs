@@ -201,7 +201,7 @@ namespace Max_Memory
 					int index = r*m_difDifficulty.CountColumns() + c;
 					if(!(numCards == 24 && index == 24))
 					{
-						temp[0] = ran.Next(1, numCards - 1);
+						temp[0] = ran.Next(0, numCards);
 						temp[1] = m_aintMap[temp[0]]; 
 						temp[2] = m_aintMap[index];
 						m_aintMap[index] = temp[1];

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Max_Memory
 {
@@ -7,6 +8,7 @@ namespace Max_Memory
 	{
 		private string m_fileName = null;
 		private byte[] m_soundBytes = null;
+		private GCHandle m_gchSoundBytes;
 
 		public Sound(string fileName)
 		{
@@ -14,13 +16,23 @@ namespace Max_Memory
 		}
 
 		/// <summary>
-		/// The whole stream is copied into memory with a single Read. The buffer is kept in the
-		/// field, which keeps it alive while PlaySound reads it asynchronously.
+		/// The whole stream is copied into memory with a single Read. PlaySound reads the buffer
+		/// asynchronously after it returns, so the buffer is pinned, and stays in place, for as long
+		/// as this sound lives.
 		/// </summary>
 		public Sound(Stream stream)
 		{
 			m_soundBytes = new byte[stream.Length];			
 			stream.Read(m_soundBytes, 0, (int)stream.Length);
+			m_gchSoundBytes = GCHandle.Alloc(m_soundBytes, GCHandleType.Pinned);
+		}
+
+		~Sound()
+		{
+			if(m_gchSoundBytes.IsAllocated)
+			{
+				m_gchSoundBytes.Free();
+			}
 		}
 
 		public void Play()

@@ -30,6 +30,7 @@ namespace Max_Memory
 			XmlTextReader xmlreader = new XmlTextReader(m_asmApp.GetManifestResourceStream("Max_Memory.Themes.themes.xml"));
 			m_dsetThemes = new DataSet();
 			m_dsetThemes.ReadXml(xmlreader);
+			xmlreader.Close();
 		}
 		/// <summary>
 		/// Obtener Tema sin cargar los componentes del tema

@@ -105,6 +105,21 @@ namespace Max_Memory
 		{
 			return this.m_difDifficulty;
 		}
+
+		/// <summary>
+		/// The timers are not controls of the board, so they are stopped and released here; else a
+		/// board replaced by a new game goes on ticking.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				this.m_timDelay.Dispose();
+				this.m_timHideCards.Dispose();
+				this.m_timUpdateTime.Dispose();
+			}
+			base.Dispose(disposing);
+		}
 		           
 		#region Widgets Methods
 		private void SetBoardSize()
@@ -291,6 +306,7 @@ namespace Max_Memory
 			
 			FrmScores frmScores = new FrmScores(this.m_difDifficulty, result);
 			frmScores.ShowDialog();
+			frmScores.Dispose();
 			// Brings the host form back after the scores dialog; Parent must be a Form or the cast
 			// throws.
 			WindowHelper.SetForegroundForm((Form) this.Parent);

@@ -75,9 +75,13 @@ namespace Max_Memory
 			return m_avscIndex[index];
 		}
 
+		/// <summary>
+		/// Only the second card of a turn can repeat the first: slot 1 still holds the former
+		/// turn's card while the first card of a new turn is added.
+		/// </summary>
 		private bool IsSameCard()
 		{
-			if (m_avscIndex[0] == m_avscIndex[1])
+			if (m_intPointer == 1 && m_avscIndex[0] == m_avscIndex[1])
 				return true;
 			
 			return false;

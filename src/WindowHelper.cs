@@ -21,7 +21,7 @@ namespace Max_Memory
 		[DllImport("coredll.dll")]
 		private static extern int GetLastError();
 
-		[DllImport("coredll.dll", EntryPoint = "CreateMutexW")]
+		[DllImport("coredll.dll", EntryPoint = "CreateMutexW", SetLastError = true)]
 		private static extern int CreateMutex(IntPtr lpMutexAttributes, bool InitialOwner, string MutexName);
 
 		public WindowHelper() {}
@@ -57,10 +57,11 @@ namespace Max_Memory
 			string appName = Assembly.GetExecutingAssembly().GetName().Name;
 
 			// A nonzero handle together with ERROR_ALREADY_EXISTS means another instance created
-			// the mutex first. A zero handle counts as not running.
+			// the mutex first. A zero handle counts as not running. The error is the one the runtime
+			// kept right after CreateMutex, before any other call can overwrite it.
 			if (CreateMutex(IntPtr.Zero, true, appName) != 0)
 			{
-				if (GetLastError() == WindowHelper.ERROR_ALREADY_EXISTS)
+				if (Marshal.GetLastWin32Error() == WindowHelper.ERROR_ALREADY_EXISTS)
 				{
 					return true;
 				}

@@ -1,11 +1,12 @@
 // Stand-in for Microsoft.WindowsCE.Forms.InputPanel, the Pocket PC's soft keyboard (SIP), whose
 // library exists only on the device. No keyboard is shown: it keeps Enabled and raises
-// EnabledChanged when Enabled changes, as the device's panel does.
+// EnabledChanged when Enabled changes, as the device's panel does. Like it, it is a Component,
+// which its form disposes.
 using System;
 
 namespace Microsoft.WindowsCE.Forms
 {
-	public class InputPanel
+	public class InputPanel : System.ComponentModel.Component
 	{
 		private bool m_bolEnabled = false;
 

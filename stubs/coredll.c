@@ -5,8 +5,11 @@
  *   error naming the sound it was handed; it returns nonzero for a WAV.
  * - CreateMutexW and GetLastError: a named mutex that other processes see, kept as an exclusive
  *   lock on a file named after the mutex in the temporary folder, held until the process ends.
+ *   CreateMutexW also leaves its error in errno, where Mono reads the last error of a call
+ *   imported with SetLastError.
  * - GetCapture and SetForegroundWindow stand in for the device's window manager.
  */
+#include <errno.h>
 #include <fcntl.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -65,6 +68,7 @@ void *CreateMutexW(void *attributes, int initial_owner, const char *name)
 		return NULL;
 	}
 	last_error = flock(fd, LOCK_EX | LOCK_NB) == 0 ? 0 : ERROR_ALREADY_EXISTS;
+	errno = last_error;
 	/* The descriptor stays open, and the lock held, until the process ends. */
 	return (void *)(intptr_t)(fd + 1);
 }

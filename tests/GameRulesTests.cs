@@ -81,10 +81,11 @@ namespace Max_Memory.Tests
 		[Fact]
 		public void ScrambleMovesTheLastCardToo()
 		{
-			// Sorted, the last card holds the highest value; shuffled boards must not all keep it.
+			// Sorted, the last card holds the highest value; shuffled, it keeps it about one board in
+			// eight (500 of 4000), as any other value, and not one in fifteen.
 			Difficulty difficulty = new Difficulty(Difficulty.DIFFICULT_EASY);
 			int last = difficulty.GetNumberCards() - 1;
-			Assert.Contains(Enumerable.Range(0, 20), i => new SimbBoard(difficulty).GetCardValue(last) != last / 2);
+			Assert.InRange(Enumerable.Range(0, 4000).Count(i => new SimbBoard(difficulty).GetCardValue(last) == last / 2), 380, 620);
 		}
 
 		[Fact]
@@ -117,6 +118,9 @@ namespace Max_Memory.Tests
 			Assert.Equal(VisualTurn.SECOND_CARD, turn.addCard(second));
 			Assert.Same(first, turn.GetCard(0));
 			Assert.Same(second, turn.GetCard(1));
+			// The next turn may start with the card that closed this one.
+			Assert.Equal(VisualTurn.FIRST_CARD, turn.addCard(second));
+			Assert.Equal(VisualTurn.SECOND_CARD, turn.addCard(first));
 			Assert.False(turn.Locked);
 		}
 	}

@@ -62,6 +62,7 @@ namespace Max_Memory.Tests
 				VisualBoard former = Board(main);
 				MenuItemAt(main, 0, 2).PerformClick();
 				Assert.NotSame(former, Board(main));
+				Assert.False(((Timer) Field(former, "m_timUpdateTime")).Enabled);
 				Assert.Equal(new Difficulty(Difficulty.DIFFICULT_HARD).GetNumberCards(), Cards(main).Count);
 				Assert.Equal(Difficulty.DIFFICULT_HARD, UtilConfig.GetInstance().GetConfig().Difficulty.GetLevel());
 			}
