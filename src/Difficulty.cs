@@ -79,7 +79,7 @@ namespace Max_Memory
 					this.m_intColumns = 4;
 					break;
 				case (DIFFICULT_MEDIUM):
-					if(intMode == 1) {
+					if(intMode == UtilScreen.LANDSCAPE) {
 						this.m_intRows = 4;
 						this.m_intColumns = 6;
 					}
@@ -89,7 +89,7 @@ namespace Max_Memory
 					}
 					break;
 				case (DIFFICULT_HARD):
-					if(intMode == 1) {
+					if(intMode == UtilScreen.LANDSCAPE) {
 						this.m_intRows = 4;
 						this.m_intColumns = 8;
 					}

@@ -279,13 +279,13 @@ namespace Max_Memory
 		///
 		private void FrmLanguage_Resize(object sender, System.EventArgs e) {
 			// Each control is placed relative to the one above it, so moving lblSelect shifts all
-			// the rest. In mode 0 this gives tops of 16 for lblSelect, 40 for panel1, 88 for
+			// the rest. In portrait this gives tops of 16 for lblSelect, 40 for panel1, 88 for
 			// panel2, 144 for lblCurrent1 and 184 for btnOk, the same as the designer values. Any
-			// mode other than 0 or 1 keeps the designer layout.
+			// mode other than portrait or landscape keeps the designer layout.
 			int intMode = UtilScreen.GetMode();
 			switch(intMode) {
-				case 1:
-					// Mode 1 moves the block right and narrows the gaps, giving tops of 4, 28, 76,
+				case UtilScreen.LANDSCAPE:
+					// Landscape moves the block right and narrows the gaps, giving tops of 4, 28, 76,
 					// 132 and 162 for the same five controls.
 					this.lblSelect.Top = 4;
 					this.lblSelect.Left = 58;
@@ -306,7 +306,7 @@ namespace Max_Memory
 					this.btnCancel.Top = this.btnOk.Top;
 					this.btnCancel.Left = this.btnOk.Left + this.btnOk.Width + 16;
 					break;
-				case 0:
+				case UtilScreen.PORTRAIT:
 					this.lblSelect.Top = 16;
 					this.lblSelect.Left = 16;
 

@@ -264,9 +264,9 @@ namespace Max_Memory
 		{
 			if(sipMain.Enabled)
 			{
-				// Only in screen mode 0 is the grid shortened, by 80 pixels, e.g. 176 becomes 96
+				// Only in portrait is the grid shortened, by 80 pixels, e.g. 176 becomes 96
 				// while typing. 176 is the designer height it returns to when the panel hides.
-				if(UtilScreen.GetMode() == 0)
+				if(UtilScreen.GetMode() == UtilScreen.PORTRAIT)
 				{
 					dgrScore.Height = dgrScore.Height - 80;
 				}
@@ -300,16 +300,16 @@ namespace Max_Memory
 
 		private void FrmScores_Resize(object sender, System.EventArgs e)
 		{
-			// Mode 1 moves the title right to 58. Modes other than 0 and 1 keep its last position.
-			// Everything else is placed from the title downward.
+			// Landscape moves the title right to 58. Modes other than portrait and landscape keep its
+			// last position. Everything else is placed from the title downward.
 			int mode = UtilScreen.GetMode();
 			switch(mode)
 			{
-				case 1:
+				case UtilScreen.LANDSCAPE:
 					lblScores.Top = 8;
 					lblScores.Left = 58;
 					break;
-				case 0:
+				case UtilScreen.PORTRAIT:
 					lblScores.Top = 8;
 					lblScores.Left = 16;
 					break;

@@ -142,7 +142,7 @@ namespace Max_Memory
 		/// </summary>
 		private void SetBackground()
 		{
-			// The background file depends on the screen mode, e.g. bg0.gif in mode 0.
+			// The background file depends on the screen mode, e.g. bg0.gif in portrait.
 			m_bmpBackground = new Bitmap(m_asmApp.GetManifestResourceStream("Max_Memory.Themes." + m_strFolder + ".bg" + UtilScreen.GetMode()+ ".gif"));
 		}
 		/// <summary>
