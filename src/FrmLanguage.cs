@@ -198,9 +198,9 @@ namespace Max_Memory
 		///
 		private void OnClickEnglish(object sender, System.EventArgs e) {
 			// A flag tap changes the shared config at once, so the labels switch language before
-			// OK is pressed, and Cancel restores m_intOriginal. Each flag must keep its own index
-			// from 0 to 5.
-			UtilConfig.GetInstance().GetConfig().Language = 0;
+			// OK is pressed, and Cancel restores m_intOriginal. Each flag must keep its own
+			// language code.
+			UtilConfig.GetInstance().GetConfig().Language = UtilI18N.LANGUAGE_ENGLISH;
 			RefreshLanguage();
 		}
 
@@ -208,7 +208,7 @@ namespace Max_Memory
 		/// Sets the language to portuguese
 		///
 		private void OnClickPortuguese(object sender, System.EventArgs e) {
-			UtilConfig.GetInstance().GetConfig().Language = 1;
+			UtilConfig.GetInstance().GetConfig().Language = UtilI18N.LANGUAGE_PORTUGUESE;
 			RefreshLanguage();
 		}
 
@@ -216,7 +216,7 @@ namespace Max_Memory
 		/// Sets the language to french
 		///
 		private void OnClickFrench(object sender, System.EventArgs e) {
-			UtilConfig.GetInstance().GetConfig().Language = 2;
+			UtilConfig.GetInstance().GetConfig().Language = UtilI18N.LANGUAGE_FRENCH;
 			RefreshLanguage();
 		}
 
@@ -224,7 +224,7 @@ namespace Max_Memory
 		/// Sets the language to german
 		///
 		private void OnClickGerman(object sender, System.EventArgs e) {
-			UtilConfig.GetInstance().GetConfig().Language = 3;
+			UtilConfig.GetInstance().GetConfig().Language = UtilI18N.LANGUAGE_GERMAN;
 			RefreshLanguage();
 		}
 
@@ -232,7 +232,7 @@ namespace Max_Memory
 		/// Sets the language to italian
 		///
 		private void OnClickItalian(object sender, System.EventArgs e) {
-			UtilConfig.GetInstance().GetConfig().Language = 4;
+			UtilConfig.GetInstance().GetConfig().Language = UtilI18N.LANGUAGE_ITALIAN;
 			RefreshLanguage();
 		}
 
@@ -240,7 +240,7 @@ namespace Max_Memory
 		/// Sets the language to spanish
 		///
 		private void OnClickSpanish(object sender, System.EventArgs e) {
-			UtilConfig.GetInstance().GetConfig().Language = 5;
+			UtilConfig.GetInstance().GetConfig().Language = UtilI18N.LANGUAGE_SPANISH;
 			RefreshLanguage();
 		}
 

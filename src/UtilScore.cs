@@ -25,16 +25,16 @@ namespace Max_Memory
 		{
 			XmlTextReader rdrXML = null;
 			
-			// Levels 0, 1 and 2 each map to their own file.
+			// Each level maps to its own file.
 			switch (this.m_difDifficulty.GetLevel())
 			{
-				case 0:
+				case Difficulty.DIFFICULT_EASY:
 					m_xmlLocation = WindowHelper.GetAppPath() + "ScoreEasy.xml";
 					break;
-				case 1:
+				case Difficulty.DIFFICULT_MEDIUM:
 					m_xmlLocation = WindowHelper.GetAppPath() + "ScoreMedium.xml";
 					break;
-				case 2:
+				case Difficulty.DIFFICULT_HARD:
 					m_xmlLocation = WindowHelper.GetAppPath() + "ScoreHard.xml";
 					break;
 			}

@@ -216,19 +216,19 @@ namespace Max_Memory
 					VisualCard card = (VisualCard) sender;
 					card.Sound = this.Sound;
 
-					// Results handled: 1 ignores the click; 0 shows the first card. For 2, both
-					// cards are later hidden as a pair; for 3, both are later turned back.
+					// A card already turned ignores the click. After a pair both cards are later
+					// hidden; after a miss both are later turned back.
 					int turn = this.m_smbBoard.FlipCard(card.GetIndex());
 
 					switch (turn)
 					{
-						case 1:
+						case SimbBoard.FLIPPED_ALREADY:
 							return;
-						case 0:
+						case SimbBoard.FLIPPED_FIRST_CARD:
 							card.FlipWithSound();
 							this.m_vstCurrent.addCard(card);
 							return;
-						case 2:
+						case SimbBoard.FLIPPED_OK:
 							card.FlipWithSound();
 							// The board stays disabled until the timer tick re-enables it, so no
 							// further card can be clicked mid-turn.
@@ -236,7 +236,7 @@ namespace Max_Memory
 							this.m_vstCurrent.addCard(card);							
 							m_timHideCards.Enabled = true;
 							return;
-						case 3:						
+						case SimbBoard.FLIPPED_WRONG:						
 							card.FlipWithSound();
 							this.Enabled = false;
 							this.m_vstCurrent.addCard(card);						
