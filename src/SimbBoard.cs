@@ -193,7 +193,6 @@ namespace Max_Memory
 			// Each step swaps two entries, so every value still appears exactly twice.
 			Random ran = new Random();
 			int numCards = m_difDifficulty.GetNumberCards();
-			int[] temp = new int[3];
 			for(int r = 0; r < m_difDifficulty.CountRows(); r++)
 			{
 				for(int c = 0; c < m_difDifficulty.CountColumns(); c++)
@@ -201,11 +200,10 @@ namespace Max_Memory
 					int index = r*m_difDifficulty.CountColumns() + c;
 					if(!(numCards == 24 && index == 24))
 					{
-						temp[0] = ran.Next(0, numCards);
-						temp[1] = m_aintMap[temp[0]]; 
-						temp[2] = m_aintMap[index];
-						m_aintMap[index] = temp[1];
-						m_aintMap[temp[0]] = temp[2];
+						int swap = ran.Next(0, numCards);
+						int value = m_aintMap[index];
+						m_aintMap[index] = m_aintMap[swap];
+						m_aintMap[swap] = value;
 					}
 				}
 			}

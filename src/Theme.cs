@@ -173,14 +173,10 @@ namespace Max_Memory
 			// run from 0 to NumberPictures minus 1.
 			m_imgCardBack = new Bitmap(m_asmApp.GetManifestResourceStream("Max_Memory.Themes." + m_strFolder + ".cardBack.gif"));
 			m_aimgCards = new Image[m_intNumberCards];
-			Image imgCurrentCard;
 			for(int i = 0; i < m_intNumberCards; i++)
 			{
-				
-				imgCurrentCard = new Bitmap(
+				m_aimgCards[i] = new Bitmap(
 					m_asmApp.GetManifestResourceStream("Max_Memory.Themes." + m_strFolder + "." + i + ".gif"));
-				
-				m_aimgCards[i] = imgCurrentCard;
 			}
 		}
 		/// <summary>

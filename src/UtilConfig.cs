@@ -85,7 +85,7 @@ namespace Max_Memory
 			wrt.WriteStartDocument();
 			wrt.WriteStartElement(KEY_CONFIG);
 			wrt.WriteElementString(KEY_LANGUAGE, obj.Language.ToString());
-			wrt.WriteElementString(KEY_SOUND.ToString(), obj.Sound.ToString());
+			wrt.WriteElementString(KEY_SOUND, obj.Sound.ToString());
 			wrt.WriteElementString(KEY_THEME_CODE, obj.Theme.ToString());
 			wrt.WriteElementString(KEY_DIFFICULTY, obj.Difficulty.GetLevel().ToString());
 			wrt.WriteElementString(KEY_FIRST_TIME, obj.FirstTime.ToString());

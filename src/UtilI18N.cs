@@ -104,10 +104,7 @@ namespace Max_Memory
 		/// </summary>
 		public string GetString(int language, string key)
 		{
-			ResourceManager resource = UtilI18N.GetResource(language);
-			string str = resource.GetString(key);
-			resource = null;
-			return str;
+			return UtilI18N.GetResource(language).GetString(key);
 		}
 
 		// método para converter string formatada em data

@@ -67,7 +67,7 @@ namespace Max_Memory
 
 			if (maxscore != null && maxscore.Length > 0)
 			{
-				pos = Convert.ToInt32(((DataRow) maxscore[0])["Position"].ToString());
+				pos = Convert.ToInt32(maxscore[0]["Position"].ToString());
 			}
 			
 			return pos;
