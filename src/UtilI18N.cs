@@ -26,7 +26,7 @@ namespace Max_Memory
 		private const String FILE_ITALIAN = "Max_Memory.Config.Messages.Italian";
 		private const String FILE_SPANISH = "Max_Memory.Config.Messages.Spanish";
 	    		
-		private ResourceManager resR = null;
+		private ResourceManager m_resMessages = null;
 
 		// variável pra ser usada no singleton
 		private static UtilI18N m_instance = null;
@@ -34,7 +34,7 @@ namespace Max_Memory
 		// construtor
 		private UtilI18N(int language)
 		{
-			this.resR = GetResource(language);
+			this.m_resMessages = GetResource(language);
 		}
 
 
@@ -60,7 +60,7 @@ namespace Max_Memory
 		// método para mudar o idioma de uma instância
 		public void ChangeLanguage(int language)
 		{
-			this.resR = GetResource(language);
+			this.m_resMessages = GetResource(language);
 		}
 		
 		// método auxiliano para carregar um objeto do tipo ResourceManager que conterá a linguagem
@@ -95,7 +95,7 @@ namespace Max_Memory
 		// método para pegar a mensagem na linguagem
 		public string GetString(string key)
 		{
-			return resR.GetString(key);
+			return m_resMessages.GetString(key);
 		}
 
 		/// <summary>

@@ -21,7 +21,7 @@ namespace Max_Memory
 		/// <summary>
 		/// Holds the two cards of the current turn; the pointer alternates 0, 1, 0.
 		/// </summary>
-		private VisualCard[]		m_avscIndex = new VisualCard[2];
+		private VisualCard[]		m_avscCards = new VisualCard[2];
 		private	int					m_intPointer = 0;
 
 		public VisualTurn() {}
@@ -34,10 +34,10 @@ namespace Max_Memory
 		public int addCard(VisualCard card)
 		{
 			this.Locked = true;
-			int index = 0;
+			int code = 0;
 
 			// Add the card to the array
-			this.m_avscIndex[this.m_intPointer] = card;
+			this.m_avscCards[this.m_intPointer] = card;
 
 			// If the two cards are not the same, turn the card
 			if (!IsSameCard())
@@ -46,7 +46,7 @@ namespace Max_Memory
 				if (this.m_intPointer == 0)
 				{
 					this.m_intPointer ++;
-					index = VisualTurn.FIRST_CARD;
+					code = VisualTurn.FIRST_CARD;
 				}
 					// Else if it is the second card
 				else if (this.m_intPointer == 1)
@@ -54,25 +54,25 @@ namespace Max_Memory
 					// Both cards stay in the array after the turn closes so the board's timers can
 					// still read them. The next card overwrites slot 0.
 					this.m_intPointer = 0;
-					index = VisualTurn.SECOND_CARD;
+					code = VisualTurn.SECOND_CARD;
 				}
 			}
 			else
 			{
 				// Picking the same card again clears that slot and leaves the pointer as it was,
 				// so the turn still waits for a second card.
-				this.m_avscIndex[this.m_intPointer] = null;
-				index = VisualTurn.SAME_CARD;
+				this.m_avscCards[this.m_intPointer] = null;
+				code = VisualTurn.SAME_CARD;
 			}
 			
 			this.Locked = false;
 			
-			return index;
+			return code;
 		}
 
 		public VisualCard GetCard(int index)
 		{
-			return m_avscIndex[index];
+			return m_avscCards[index];
 		}
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace Max_Memory
 		/// </summary>
 		private bool IsSameCard()
 		{
-			if (m_intPointer == 1 && m_avscIndex[0] == m_avscIndex[1])
+			if (m_intPointer == 1 && m_avscCards[0] == m_avscCards[1])
 				return true;
 			
 			return false;
