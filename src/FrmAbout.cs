@@ -14,9 +14,9 @@ namespace Max_Memory
 		//
 		private System.Windows.Forms.MainMenu mainMenu;
 		private Bitmap bmpScreen;
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label lblSite;
 		private System.Windows.Forms.Label lblComp;
-		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.Label lblAppName;
 		private System.Windows.Forms.Button btnClose;
 		private System.Windows.Forms.Label lblVersionNum;
 
@@ -96,20 +96,20 @@ namespace Max_Memory
 		private void InitializeComponent()
 		{
 			this.mainMenu = new System.Windows.Forms.MainMenu();
-			this.label1 = new System.Windows.Forms.Label();
+			this.lblSite = new System.Windows.Forms.Label();
 			this.lblComp = new System.Windows.Forms.Label();
-			this.label2 = new System.Windows.Forms.Label();
+			this.lblAppName = new System.Windows.Forms.Label();
 			this.lblVersionNum = new System.Windows.Forms.Label();
 			this.btnClose = new System.Windows.Forms.Button();
 			// 
-			// label1
+			// lblSite
 			// 
-			this.label1.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold);
-			this.label1.ForeColor = System.Drawing.Color.Black;
-			this.label1.Location = new System.Drawing.Point(5, 80);
-			this.label1.Size = new System.Drawing.Size(159, 20);
-			this.label1.Text = "http://www.melmelia.example";
-			this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblSite.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold);
+			this.lblSite.ForeColor = System.Drawing.Color.Black;
+			this.lblSite.Location = new System.Drawing.Point(5, 80);
+			this.lblSite.Size = new System.Drawing.Size(159, 20);
+			this.lblSite.Text = "http://www.melmelia.example";
+			this.lblSite.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblComp
 			// 
@@ -120,14 +120,14 @@ namespace Max_Memory
 			this.lblComp.Text = "Powered by Melmelia©";
 			this.lblComp.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
-			// label2
+			// lblAppName
 			// 
-			this.label2.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold);
-			this.label2.ForeColor = System.Drawing.Color.Black;
-			this.label2.Location = new System.Drawing.Point(16, 8);
-			this.label2.Size = new System.Drawing.Size(136, 20);
-			this.label2.Text = "Max Memory";
-			this.label2.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			this.lblAppName.Font = new System.Drawing.Font("Verdana", 9F, System.Drawing.FontStyle.Bold);
+			this.lblAppName.ForeColor = System.Drawing.Color.Black;
+			this.lblAppName.Location = new System.Drawing.Point(16, 8);
+			this.lblAppName.Size = new System.Drawing.Size(136, 20);
+			this.lblAppName.Text = "Max Memory";
+			this.lblAppName.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 			// 
 			// lblVersionNum
 			// 
@@ -151,8 +151,8 @@ namespace Max_Memory
 			this.ClientSize = new System.Drawing.Size(168, 136);
 			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.lblVersionNum);
-			this.Controls.Add(this.label2);
-			this.Controls.Add(this.label1);
+			this.Controls.Add(this.lblAppName);
+			this.Controls.Add(this.lblSite);
 			this.Controls.Add(this.lblComp);
 			this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular);
 			this.Location = new System.Drawing.Point(30, 50);

@@ -19,8 +19,8 @@ namespace Max_Memory
 		private System.Windows.Forms.PictureBox pboxEnglish;
 		private System.Windows.Forms.PictureBox pboxPortuguese;
 		private System.Windows.Forms.PictureBox pboxFrench;
-		private System.Windows.Forms.Panel panel1;
-		private System.Windows.Forms.Panel panel2;
+		private System.Windows.Forms.Panel pnlFlagsTop;
+		private System.Windows.Forms.Panel pnlFlagsBottom;
 		private System.Windows.Forms.PictureBox pboxItalian;
 		private System.Windows.Forms.PictureBox pboxSpanish;
 		private System.Windows.Forms.PictureBox pboxGerman;
@@ -69,8 +69,8 @@ namespace Max_Memory
 			this.btnOk = new System.Windows.Forms.Button();
 			this.lblCurrent1 = new System.Windows.Forms.Label();
 			this.lblCurrent2 = new System.Windows.Forms.Label();
-			this.panel1 = new System.Windows.Forms.Panel();
-			this.panel2 = new System.Windows.Forms.Panel();
+			this.pnlFlagsTop = new System.Windows.Forms.Panel();
+			this.pnlFlagsBottom = new System.Windows.Forms.Panel();
 			this.pboxItalian = new System.Windows.Forms.PictureBox();
 			this.pboxSpanish = new System.Windows.Forms.PictureBox();
 			this.pboxGerman = new System.Windows.Forms.PictureBox();
@@ -122,23 +122,23 @@ namespace Max_Memory
 			this.lblCurrent2.Location = new System.Drawing.Point(120, 144);
 			this.lblCurrent2.Size = new System.Drawing.Size(112, 20);
 			// 
-			// panel1
+			// pnlFlagsTop
 			// 
-			this.panel1.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
-			this.panel1.Controls.Add(this.pboxPortuguese);
-			this.panel1.Controls.Add(this.pboxFrench);
-			this.panel1.Controls.Add(this.pboxEnglish);
-			this.panel1.Location = new System.Drawing.Point(16, 40);
-			this.panel1.Size = new System.Drawing.Size(208, 40);
+			this.pnlFlagsTop.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
+			this.pnlFlagsTop.Controls.Add(this.pboxPortuguese);
+			this.pnlFlagsTop.Controls.Add(this.pboxFrench);
+			this.pnlFlagsTop.Controls.Add(this.pboxEnglish);
+			this.pnlFlagsTop.Location = new System.Drawing.Point(16, 40);
+			this.pnlFlagsTop.Size = new System.Drawing.Size(208, 40);
 			// 
-			// panel2
+			// pnlFlagsBottom
 			// 
-			this.panel2.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
-			this.panel2.Controls.Add(this.pboxItalian);
-			this.panel2.Controls.Add(this.pboxSpanish);
-			this.panel2.Controls.Add(this.pboxGerman);
-			this.panel2.Location = new System.Drawing.Point(16, 88);
-			this.panel2.Size = new System.Drawing.Size(208, 40);
+			this.pnlFlagsBottom.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
+			this.pnlFlagsBottom.Controls.Add(this.pboxItalian);
+			this.pnlFlagsBottom.Controls.Add(this.pboxSpanish);
+			this.pnlFlagsBottom.Controls.Add(this.pboxGerman);
+			this.pnlFlagsBottom.Location = new System.Drawing.Point(16, 88);
+			this.pnlFlagsBottom.Size = new System.Drawing.Size(208, 40);
 			// 
 			// pboxItalian
 			// 
@@ -168,8 +168,8 @@ namespace Max_Memory
 			// 
 			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(128)));
 			this.Controls.Add(this.btnCancel);
-			this.Controls.Add(this.panel2);
-			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.pnlFlagsBottom);
+			this.Controls.Add(this.pnlFlagsTop);
 			this.Controls.Add(this.lblCurrent2);
 			this.Controls.Add(this.lblCurrent1);
 			this.Controls.Add(this.btnOk);
@@ -279,9 +279,9 @@ namespace Max_Memory
 		///
 		private void FrmLanguage_Resize(object sender, System.EventArgs e) {
 			// Each control is placed relative to the one above it, so moving lblSelect shifts all
-			// the rest. In portrait this gives tops of 16 for lblSelect, 40 for panel1, 88 for
-			// panel2, 144 for lblCurrent1 and 184 for btnOk, the same as the designer values. Any
-			// mode other than portrait or landscape keeps the designer layout.
+			// the rest. In portrait this gives tops of 16 for lblSelect, 40 for pnlFlagsTop, 88
+			// for pnlFlagsBottom, 144 for lblCurrent1 and 184 for btnOk, the same as the designer
+			// values. Any mode other than portrait or landscape keeps the designer layout.
 			int intMode = UtilScreen.GetMode();
 			switch(intMode) {
 				case UtilScreen.LANDSCAPE:
@@ -290,19 +290,19 @@ namespace Max_Memory
 					this.lblSelect.Top = 4;
 					this.lblSelect.Left = 58;
 
-					this.panel1.Top = this.lblSelect.Top + this.lblSelect.Height + 4;
-					this.panel1.Left = this.lblSelect.Left;
+					this.pnlFlagsTop.Top = this.lblSelect.Top + this.lblSelect.Height + 4;
+					this.pnlFlagsTop.Left = this.lblSelect.Left;
 
-					this.panel2.Top = this.panel1.Top + this.panel1.Height + 8;
-					this.panel2.Left = this.lblSelect.Left;
+					this.pnlFlagsBottom.Top = this.pnlFlagsTop.Top + this.pnlFlagsTop.Height + 8;
+					this.pnlFlagsBottom.Left = this.lblSelect.Left;
 
-					this.lblCurrent1.Top = this.panel2.Top + this.panel2.Height + 16;
-					this.lblCurrent1.Left = this.panel2.Left + 30;
+					this.lblCurrent1.Top = this.pnlFlagsBottom.Top + this.pnlFlagsBottom.Height + 16;
+					this.lblCurrent1.Left = this.pnlFlagsBottom.Left + 30;
 					this.lblCurrent2.Top = this.lblCurrent1.Top;
 					this.lblCurrent2.Left = this.lblCurrent1.Left + this.lblCurrent1.Width + 8;
 
 					this.btnOk.Top = this.lblCurrent2.Top + this.lblCurrent2.Height + 10;
-					this.btnOk.Left = this.panel2.Left + 16;
+					this.btnOk.Left = this.pnlFlagsBottom.Left + 16;
 					this.btnCancel.Top = this.btnOk.Top;
 					this.btnCancel.Left = this.btnOk.Left + this.btnOk.Width + 16;
 					break;
@@ -310,19 +310,19 @@ namespace Max_Memory
 					this.lblSelect.Top = 16;
 					this.lblSelect.Left = 16;
 
-					this.panel1.Top = this.lblSelect.Top + this.lblSelect.Height + 4;
-					this.panel1.Left = this.lblSelect.Left;
+					this.pnlFlagsTop.Top = this.lblSelect.Top + this.lblSelect.Height + 4;
+					this.pnlFlagsTop.Left = this.lblSelect.Left;
 
-					this.panel2.Top = this.panel1.Top + this.panel1.Height + 8;
-					this.panel2.Left = this.lblSelect.Left;
+					this.pnlFlagsBottom.Top = this.pnlFlagsTop.Top + this.pnlFlagsTop.Height + 8;
+					this.pnlFlagsBottom.Left = this.lblSelect.Left;
 
-					this.lblCurrent1.Top = this.panel2.Top + this.panel2.Height + 16;
-					this.lblCurrent1.Left = this.panel2.Left + 30;
+					this.lblCurrent1.Top = this.pnlFlagsBottom.Top + this.pnlFlagsBottom.Height + 16;
+					this.lblCurrent1.Left = this.pnlFlagsBottom.Left + 30;
 					this.lblCurrent2.Top = this.lblCurrent1.Top;
 					this.lblCurrent2.Left = this.lblCurrent1.Left + this.lblCurrent1.Width + 8;
 
 					this.btnOk.Top = this.lblCurrent2.Top + this.lblCurrent2.Height + 20;
-					this.btnOk.Left = this.panel2.Left + 24;
+					this.btnOk.Left = this.pnlFlagsBottom.Left + 24;
 					this.btnCancel.Top = this.btnOk.Top;
 					this.btnCancel.Left = this.btnOk.Left + this.btnOk.Width + 16;
 					break;
